@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class DesactivePoolingOnX : MonoBehaviour
+{
+    public float margenDistanceDesactive = 4;
+    public bool addScreenDistance = true;
+    void Awake()
+    {
+        if (addScreenDistance)
+
+            margenDistanceDesactive += UtilGame.getWordScreenSize().x * 2;
+    }
+
+    void Update()
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LlamarMenu : MonoBehaviour
+{
+    void OnMouseDown()
+    {
+        Application.LoadLevel("Menu");
+    }
+}

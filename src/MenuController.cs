@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class MenuController : MonoBehaviour
+{
+
+    void Start()
+    {
+    }
+
+    void Update()
+    {
+
+    }
+}
