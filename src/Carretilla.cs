@@ -11,11 +11,11 @@ public class Carretilla : MonoBehaviour {
 	private Rigidbody2D Rigi;
 	void Start () {
 		Rigi = GetComponent<Rigidbody2D>();
+		Montado = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// No code in this class clears Montado once it is set.
 		if (Montado) {
 			Personaje.transform.position = new Vector2 (transform.position.x, transform.position.y+0.5F);
 			transform.Translate (Time.deltaTime*2,0,0);

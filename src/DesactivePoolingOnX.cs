@@ -13,5 +13,7 @@ public class DesactivePoolingOnX : MonoBehaviour
 
     void Update()
     {
+        if (transform.position.x < Camera.main.transform.position.x - margenDistanceDesactive)
+            gameObject.SetActive(false);
     }
 }

@@ -63,7 +63,10 @@ public class Plataforma : MonoBehaviour
             GUI.backgroundColor = Color.blue;
             GUI.contentColor = Color.yellow;
             GUI.Box(new Rect(Screen.width / 2 - 120, Screen.height / 2 - 50, 200, 100), "Jump Jump");
-            GUI.Button(new Rect(Screen.width / 2 - 115, Screen.height / 2 - 20, 80, 40), "Select Level");
+            if (GUI.Button(new Rect(Screen.width / 2 - 115, Screen.height / 2 - 20, 80, 40), "Select Level"))
+            {
+                Application.LoadLevel("Select");
+            }
             if (GUI.Button(new Rect(Screen.width / 2 - 5, Screen.height / 2 - 20, 80, 40), "Nex Level"))
             {
                 Application.LoadLevel(CallLevel.Niveles[Nivel + 1]);
