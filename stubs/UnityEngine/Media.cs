@@ -1,7 +1,6 @@
 // Stands in for the Unity engine: camera, sprites, sound, animation, particles and the immediate-mode
 // GUI. Nothing is rendered or played; what the scripts set is kept, and what a frame's OnGUI draws
 // is listed in Engine.Drawn.
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -47,8 +46,8 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float pitch = 1;
-        public bool mute, isPlaying;
-        public void Play() => isPlaying = true;
+        public bool mute;
+        public void Play() { }
     }
 
     public static class AudioListener
@@ -58,9 +57,7 @@ namespace UnityEngine
 
     public class Animator : Component
     {
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        public void SetBool(string name, bool value) => bools[name] = value;
-        public bool GetBool(string name) => bools.TryGetValue(name, out var value) && value;
+        public void SetBool(string name, bool value) { }
     }
 
     public class ParticleSystem : Component

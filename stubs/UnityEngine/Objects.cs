@@ -20,8 +20,6 @@ namespace UnityEngine
 
         public static T[] FindObjectsOfType<T>() where T : Component =>
             Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToArray();
-
-        public override string ToString() => name;
     }
 
     public class GameObject : Object
@@ -71,8 +69,6 @@ namespace UnityEngine
                 else if (c.awoken) Engine.Send(c, "OnDisable", null);
             }
         }
-
-        public void SendMessage(string methodName) => Engine.Send(this, methodName, null);
 
         public static GameObject Find(string name) =>
             Engine.objects.FirstOrDefault(o => o.active && !o.destroyed && o.name == name);
