@@ -1,6 +1,5 @@
 // Stands in for the Unity engine: objects, components, behaviours and transforms, and the copy that
 // Instantiate makes of a prefab.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
