@@ -57,9 +57,7 @@ public static class Scenes
     // The camera, the start cloud, the player and the ground.
     static void Common(bool infinity)
     {
-        var camera = new GameObject("Main Camera") { tag = "MainCamera" };
-        camera.transform.position = new Vector3(0, 0, -10);
-        camera.AddComponent<Camera>().backgroundColor = new Color(0.3f, 0.6f, 1);
+        var camera = MainCamera();
         var cloud = Engine.Prefab("nube");
         cloud.AddComponent<SpriteRenderer>();
         cloud.AddComponent<DesactivePoolingOnX>();
@@ -89,6 +87,14 @@ public static class Scenes
 
         Box("suelo", "suelo", new Vector3(infinity ? 4980 : 0, -4), new Vector3(infinity ? 10000 : 60, 1), false);
         Box("abajo", "abajo", new Vector3(0, -12), new Vector3(infinity ? 20000 : 200, 1), false);
+    }
+
+    public static GameObject MainCamera()
+    {
+        var camera = new GameObject("Main Camera") { tag = "MainCamera" };
+        camera.transform.position = new Vector3(0, 0, -10);
+        camera.AddComponent<Camera>().backgroundColor = new Color(0.3f, 0.6f, 1);
+        return camera;
     }
 
     public static GameObject Box(string name, string tag, Vector3 position, Vector3 scale, bool trigger)

@@ -35,13 +35,6 @@ static class Game
     public static void Save(bool sound, int lastWorld, int maxCoin) =>
         DataBaseController.Set(new DataBaseController.Parametros { soundToggle = sound, lastWorld = lastWorld, MaxCoin = maxCoin });
 
-    public static void MainCamera()
-    {
-        var camera = new GameObject("Main Camera") { tag = "MainCamera" };
-        camera.transform.position = new Vector3(0, 0, -10);
-        camera.AddComponent<Camera>();
-    }
-
     public static Botonjump Menu()
     {
         Botonjump menu = null;

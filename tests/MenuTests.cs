@@ -101,7 +101,7 @@ public class MenuTests
 
         Game.Play(() =>
         {
-            Game.MainCamera();
+            Scenes.MainCamera();
             Scenes.Box("exit", "Untagged", Vector3.zero, new Vector3(2, 1, 1), false).AddComponent<BotonExit>().ExitBlaco = new Sprite { name = "blanco" };
         });
         Engine.Frame();
@@ -168,7 +168,7 @@ public class MenuTests
 
         Game.Play(() =>
         {
-            Game.MainCamera();
+            Scenes.MainCamera();
             Scenes.Box("menu", "Untagged", Vector3.zero, new Vector3(1, 1, 1), false).AddComponent<LlamarMenu>();
         });
         Engine.Click(400, 240);
@@ -196,7 +196,7 @@ public class MenuTests
     [Fact]
     public void UtilGameHelpers()
     {
-        Game.Play(Game.MainCamera);
+        Game.Play(() => Scenes.MainCamera());
         Assert.Equal(new Vector2(0, 0), UtilGame.getPositionTouch(new Vector3(400, 240)));
         Engine.Click(800, 480);
         Assert.Equal(UtilGame.getWordScreenSize(), UtilGame.getPositionTouch());

@@ -87,7 +87,7 @@ public class SceneryTests
     {
         Play(() =>
         {
-            MainCamera();
+            Scenes.MainCamera();
             var mountain = new GameObject("montana");
             mountain.AddComponent<SpriteRenderer>();
             mountain.AddComponent<MontanasMovimiento>();
