@@ -66,10 +66,10 @@ public class DataBaseController : MonoBehaviour {
 		public string getRandomLvl()
 		{
 			// lastWorld of 0 or 1 gives nivel1. For 4, the int overload of Random.Range excludes
-			// the upper bound and yields nivel1 to nivel3.
+			// the upper bound, so lastWorld + 1 yields nivel1 to nivel4.
 			if (lastWorld <= 1)
 				return "nivel1";
-			var random = UnityEngine.Random.Range(1,lastWorld);
+			var random = UnityEngine.Random.Range(1,lastWorld + 1);
 			return "nivel"+random;
 		}
 	}
@@ -134,7 +134,7 @@ public class DataBaseController : MonoBehaviour {
 	/// <summary>
 	/// Single save file under Unity's persistent data folder.
 	/// </summary>
-	static readonly string FilePath =string.Format("{0}\\Stages.asav",Application.persistentDataPath);
+	static readonly string FilePath =Path.Combine(Application.persistentDataPath,"Stages.asav");
 	/// <summary>
 	/// Comprueba si el sonido estara encendido o apagado al 
 	/// </summary>

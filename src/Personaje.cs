@@ -43,6 +43,7 @@ public class Personaje : MonoBehaviour
     public float Alto = 25;
 
     bool BolaFuerza = false;
+    bool clicFuerza = false;
 
 
     public AudioClip Saltos;
@@ -77,7 +78,7 @@ public class Personaje : MonoBehaviour
     {
         if (deathLbl.fontSize > fontsize)
         {
-            deathLbl.fontSize -= 25;
+            deathLbl.fontSize = Mathf.Max(deathLbl.fontSize - 25, fontsize);
         }
     }
 
@@ -87,6 +88,7 @@ public class Personaje : MonoBehaviour
     void Update()
     {
         FontEffect();
+        if (Input.GetMouseButtonDown(0)) clicFuerza = BolaFuerza;
         if (Input.GetKey(KeyCode.Escape) || Input.GetKey(KeyCode.Backspace))
         {
             Time.timeScale = 1;
@@ -224,8 +226,9 @@ public class Personaje : MonoBehaviour
     void OnTriggerStay2D(Collider2D Coli)
     {
         BolaFuerza = true;
-        if (BolaFuerza && Input.GetMouseButtonDown(0))
+        if (BolaFuerza && clicFuerza)
         {
+            clicFuerza = false;
             TocarSuelo = false;
             BolasFuerza.Explotar = true;
             rigidbody2D.velocity = new Vector2(0, 0);
@@ -328,6 +331,7 @@ public class Personaje : MonoBehaviour
     void OnTriggerExit2D()
     {
         BolaFuerza = false;
+        clicFuerza = false;
         BolasFuerza.Explotar = false;
     }
 }

@@ -11,7 +11,7 @@ public class Plataforma : MonoBehaviour
 
     void Start()
     {
-
+        Nivel = System.Array.IndexOf(CallLevel.Niveles, Application.loadedLevelName);
     }
 
     void Update()
@@ -69,7 +69,7 @@ public class Plataforma : MonoBehaviour
             }
             if (GUI.Button(new Rect(Screen.width / 2 - 5, Screen.height / 2 - 20, 80, 40), "Nex Level"))
             {
-                Application.LoadLevel(CallLevel.Niveles[Nivel + 1]);
+                Application.LoadLevel(CallLevel.Niveles[(Nivel + 1) % CallLevel.Niveles.Length]);
             }
         }
     }

@@ -201,7 +201,7 @@ public class LevelTests
         ball.AddComponent<BolasFuerza>().Explosion = Engine.Prefab("boom");
         Engine.Frame(2);
         Engine.Click(400, 240);
-        Engine.Frame();
+        Engine.Frame(2);
         var body = Personaje.Instance.rigidbody2D;
         Assert.Equal((0f, 10f), (body.gravityScale, body.velocity.y));
         Engine.Frame(20);
@@ -231,9 +231,10 @@ public class LevelTests
             pad.VeloVajar = 4;
             pad.VeloSubir = 3;
         });
-        foreach (var (x, scene) in new[] { (435f, "nivel1.2"), (325f, "Select") })
+        foreach (var (level, x, scene) in new[] { ("nivel1.3", 435f, "nivel1.4"), ("nivel1.8", 435f, "nivel1.1"), ("nivel1.3", 325f, "Select") })
         {
-            Engine.Load("test");
+            Engine.Scenes[level] = Engine.Scenes["test"];
+            Engine.Load(level);
             var ship = GameObject.Find("nave").transform;
             var turned = ship.rotation;
             Engine.Frame(5);

@@ -11,7 +11,7 @@ public class MenuTests
     [Fact]
     public void SaveDataSurvivesEncryptedAndABadFileGivesDefaults()
     {
-        string file = Application.persistentDataPath + "\\Stages.asav";
+        string file = Path.Combine(Application.persistentDataPath, "Stages.asav");
         Game.Save(false, 4, 12);
         DataBaseController.Get().MaxCoin = 13;
         DataBaseController.Save();
@@ -41,7 +41,7 @@ public class MenuTests
         }
         saved.lastWorld = 4;
         var levels = Enumerable.Range(0, 60).Select(_ => saved.getRandomLvl()).ToHashSet();
-        Assert.Equal(new[] { "nivel1", "nivel2", "nivel3" }, levels.OrderBy(l => l));
+        Assert.Equal(new[] { "nivel1", "nivel2", "nivel3", "nivel4" }, levels.OrderBy(l => l));
     }
 
     [Fact]

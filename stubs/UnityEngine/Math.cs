@@ -97,6 +97,7 @@ namespace UnityEngine
     {
         public const float PI = (float)Math.PI;
         public static float Abs(float f) => Math.Abs(f);
+        public static int Max(int a, int b) => Math.Max(a, b);
         public static float Sin(float f) => (float)Math.Sin(f);
         public static float Clamp01(float t) => Math.Clamp(t, 0, 1);
         public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
