@@ -61,7 +61,7 @@ public class Personaje : MonoBehaviour
     void Awake()
     {
         myTansform = transform;
-        fontsize = (int)deathLbl.fontSize;
+        fontsize = deathLbl.fontSize;
         particleExplocion = ((GameObject)Instantiate(Explosion, Vector3.zero, Quaternion.identity)).GetComponent<ParticleSystem>();
         Elrigi = GetComponent<Rigidbody2D>();
         animacion = GetComponent<Animator>();
