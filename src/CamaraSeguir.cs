@@ -66,7 +66,7 @@ public class CamaraSeguir : MonoBehaviour {
 				}
 	}
 	void CreaNuve () {
-		var nube = Nuves.GetNube (nuve);
+		Nuves.GetNube (nuve);
 	}
 	public static int Tiempo;
 	private float rotacion;
